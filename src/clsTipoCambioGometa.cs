@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Windows.Forms;
@@ -7,7 +8,8 @@ using Newtonsoft.Json;
 namespace GestorTPV.Clases
 {
     /// <summary>
-    /// Fetches the dollar buy and sell rates from the public gometa service.
+    /// Fetches the dollar buy and sell rates from the public gometa service, at the address in the
+    /// UrlTipoCambio setting.
     /// </summary>
     public class clsTipoCambioGometa
     {
@@ -35,7 +37,7 @@ namespace GestorTPV.Clases
                     System.Net.SecurityProtocolType.Tls11 |
                     System.Net.SecurityProtocolType.Tls12;
 
-                string strURL = "https://apis.gometa.org/tdc/tdc.json";
+                string strURL = ConfigurationManager.AppSettings["UrlTipoCambio"];
 
                 WebRequest objRequest = WebRequest.Create(strURL);
                 // Timeout is in milliseconds: 30000 equals 30 seconds before GetResponse throws.
@@ -92,7 +94,7 @@ namespace GestorTPV.Clases
                 System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
 
                 // URL de la API
-                string strURL = "https://apis.gometa.org/tdc/tdc.json";
+                string strURL = ConfigurationManager.AppSettings["UrlTipoCambio"];
 
                 // Hacer la petición
                 WebRequest objRequest = WebRequest.Create(strURL);

@@ -13,7 +13,6 @@ namespace GestorTPV
         public frmPrincipal()
         {
             Text = clsEmpresa.Encabezado1 + " - " + clsTerminal.Nombre;
-            WindowState = FormWindowState.Maximized;
 
             MenuStrip menu = new MenuStrip();
             menu.Renderer = new clsMenuRendererProfesional();

@@ -9,6 +9,8 @@ namespace GestorTPV.Tests
 {
     public class clsTipoCambioGometaTests : PruebaConCajas
     {
+        private const string Tasas = "{\"compra\": 512.35, \"venta\": 518.9, \"compra_date\": \"2026-12-15\", \"venta_date\": \"2026-12-14\"}";
+
         private readonly HttpListener servicio = new HttpListener();
 
         /// <summary>
@@ -36,7 +38,7 @@ namespace GestorTPV.Tests
         [Fact]
         public void ConsultarConSalida_DevuelveLasTasasYLaFechaDeCompra()
         {
-            Servir("{\"compra\": 512.35, \"venta\": 518.9, \"compra_date\": \"2026-12-15\", \"venta_date\": \"2026-12-14\"}");
+            Servir(Tasas);
             Assert.True(new clsTipoCambioGometa().Consultar(out decimal compra, out decimal venta, out DateTime fecha));
             Assert.Equal(new object[] { 512.35m, 518.9m, new DateTime(2026, 12, 15) }, new object[] { compra, venta, fecha });
             Assert.Empty(Avisos);
@@ -57,7 +59,7 @@ namespace GestorTPV.Tests
         {
             if (responde)
             {
-                Servir("{\"compra\": 512.35, \"venta\": 518.9, \"compra_date\": \"2026-12-15\", \"venta_date\": \"2026-12-14\"}");
+                Servir(Tasas);
             }
             new clsTipoCambioGometa().Consultar();
             Assert.Equal(new[] { titulo }, Avisos);

@@ -1,5 +1,5 @@
 CREATE TABLE Clientes (ClienteID INTEGER PRIMARY KEY, Nombre TEXT(100), Telefono TEXT(30), Email TEXT(100), FechaAlta DATETIME);
-CREATE TABLE Productos (ProductoID INTEGER PRIMARY KEY, Nombre TEXT(100), CategoriaID INTEGER, ProveedorID INTEGER, Costo CURRENCY, Utilidad CURRENCY, Precio CURRENCY, Stock INTEGER, CodigoBarra TEXT(50), Imagen TEXT(255), Plus BIT, Activo BIT);
+CREATE TABLE Productos (ProductoID INTEGER PRIMARY KEY, Nombre TEXT(100), CategoriaID INTEGER, ProveedorID INTEGER, Costo CURRENCY, Utilidad CURRENCY, Precio CURRENCY, Stock DOUBLE, CodigoBarra TEXT(50), Imagen TEXT(255), Plus BIT, Activo BIT);
 CREATE TABLE Empresa (Id INTEGER PRIMARY KEY, Encabezado1 TEXT(100), Encabezado2 TEXT(100), Encabezado3 TEXT(100), Encabezado4 TEXT(100), Pie1 TEXT(100), Pie2 TEXT(100), Pie3 TEXT(100));
 CREATE TABLE Impresoras (Id INTEGER PRIMARY KEY, Nombre TEXT(100));
 CREATE TABLE Terminales (Id INTEGER PRIMARY KEY, Nombre TEXT(50), NombrePc TEXT(50));

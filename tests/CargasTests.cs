@@ -20,12 +20,12 @@ namespace GestorTPV.Tests
         [Fact]
         public void CargarProductoYCargarProductoBarra_DevuelvenLaFilaONull()
         {
-            Ejecutar("INSERT INTO Productos VALUES (1, 'Café 250 g', 3, 9, 1000, 25, 1250.50, 12, '7441001', 'cafe.png', 0, 1)",
+            Ejecutar("INSERT INTO Productos VALUES (1, 'Café 250 g', 3, 9, 1000, 25, 1250.50, 12.5, '7441001', 'cafe.png', 0, 1)",
                 "INSERT INTO Productos VALUES (2, 'Arroz', 3, 9, 800, 10, 880, 40, '7441002', '', 1, 0)");
 
             foreach (var producto in new[] { clsProducto.CargarProducto(1), clsProducto.CargarProductoBarra("7441001") })
             {
-                Assert.Equal(new object[] { 1, "Café 250 g", 3, 9, 1000m, 25m, 1250.50m, 12m, "7441001", "cafe.png", false, true },
+                Assert.Equal(new object[] { 1, "Café 250 g", 3, 9, 1000m, 25m, 1250.50m, 12.5m, "7441001", "cafe.png", false, true },
                     new object[] { producto.ProductoID, producto.Nombre, producto.CategoriaID, producto.ProveedorID, producto.Costo,
                         producto.Utilidad, producto.Precio, producto.Stock, producto.CodigoBarra, producto.Imagen, producto.Plus, producto.Activo });
             }

@@ -86,7 +86,6 @@ namespace GestorTPV.Clases
             compra = 0;
             venta = 0;
             fecha = DateTime.Now;
-            string strError = "";
 
             try
             {
@@ -118,8 +117,7 @@ namespace GestorTPV.Clases
             }
             catch (Exception ex)
             {
-                strError = ex.Message;
-                MessageBox.Show(strError, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false; // Hubo error
             }
         }
